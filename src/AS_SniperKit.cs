@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+
+public static class AS_SniperKit
+{
+	public static AS_Environment Environment;
+}

@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+
+public enum HapticTypes
+{
+	Selection,
+	Success,
+	Warning,
+	Failure,
+	LightImpact,
+	MediumImpact,
+	HeavyImpact
+}

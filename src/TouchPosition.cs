@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public enum TouchPosition
+{
+	Top,
+	Middle,
+	Bottom,
+	TopLeft,
+	TopRight,
+	MiddleLeft,
+	MiddleRight,
+	BottomLeft,
+	BottomRight
+}
