@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class admobdemo : MonoBehaviour {
+	// Stage counter that every next() reads and moves on.
+	public static int levelsCount;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class afterzebra : MonoBehaviour {
+	// While true, movezebra.fail neither freezes time nor shows its panel.
+	public static bool s;
+}
