@@ -72,12 +72,16 @@ public class CountdownLevelsTests : Play
 		Run(seconds + delay - 12.7f);
 		Assert.False(Field<GameObject>(level, panel).activeSelf);
 		Run(0.4f);
-		Assert.True(Field<GameObject>(level, panel).activeSelf);
-		Assert.Equal(0, Time.timeScale);
-		Assert.Equal(selection, PlayerPrefs.GetInt("Selection"));
-		bool ad = selection == 1;
-		Assert.Equal(ad ? 1 : 0, ads.interstitials);
-		Assert.Equal(!ad, gun.zoom);
+		if (selection == 1)
+			Won(Field<GameObject>(level, panel));
+		else
+		{
+			Assert.True(Field<GameObject>(level, panel).activeSelf);
+			Assert.Equal(0, Time.timeScale);
+			Assert.Equal(selection, PlayerPrefs.GetInt("Selection"));
+			Assert.Equal(0, ads.interstitials);
+			Assert.True(gun.zoom);
+		}
 	}
 
 	[Theory]

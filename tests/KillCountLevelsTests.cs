@@ -64,12 +64,8 @@ public class KillCountLevelsTests : Play
 		Assert.False(lion.success.activeSelf);
 		lion.Deadlion();
 		Run(1);
-		Assert.True(lion.success.activeSelf);
 		Assert.Equal("2", lion.killed.text);
-		Assert.Equal(0, Time.timeScale);
-		Assert.False(gun.zoom);
-		Assert.Equal(1, PlayerPrefs.GetInt("Selection"));
-		Assert.Equal(1, ads.interstitials);
+		Won(lion.success);
 	}
 
 	[Fact]
@@ -161,13 +157,9 @@ public class KillCountLevelsTests : Play
 		lion4.gethit();
 		Run(1);
 		Assert.True(lion4.l.GetBool("death"));
-		Assert.True(lion3.success.activeSelf);
 		Assert.False(lion3.pause.activeSelf);
 		Assert.Equal("2", lion3.killed.text);
-		Assert.Equal(0, Time.timeScale);
-		Assert.False(gun.zoom);
-		Assert.Equal(1, PlayerPrefs.GetInt("Selection"));
-		Assert.Equal(1, ads.interstitials);
+		Won(lion3.success);
 	}
 
 	[Fact]
@@ -224,12 +216,8 @@ public class KillCountLevelsTests : Play
 		Run(0.45f);
 		Assert.False(lead.success.activeSelf);
 		Run(0.1f);
-		Assert.True(lead.success.activeSelf);
 		Assert.Equal("3", lead.killed.text);
-		Assert.Equal(0, Time.timeScale);
-		Assert.False(gun.zoom);
-		Assert.Equal(1, PlayerPrefs.GetInt("Selection"));
-		Assert.Equal(1, ads.interstitials);
+		Won(lead.success);
 	}
 
 	[Theory]

@@ -54,6 +54,16 @@ public abstract class Play
 		return script;
 	}
 
+	// A won level: its panel shown, time frozen, the scope left, Selection moved from 0 to 1 and one interstitial shown.
+	protected void Won(GameObject panel)
+	{
+		Assert.True(panel.activeSelf);
+		Assert.Equal(0, Time.timeScale);
+		Assert.False(gun.zoom);
+		Assert.Equal(1, PlayerPrefs.GetInt("Selection"));
+		Assert.Equal(1, ads.interstitials);
+	}
+
 	protected static T Field<T>(object script, string name) => (T)script.GetType().GetField(name).GetValue(script);
 
 	protected static void Run(float seconds) => Engine.Run(seconds, 0.02f);
