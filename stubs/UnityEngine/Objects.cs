@@ -29,13 +29,7 @@ namespace UnityEngine
 		public static Object[] FindObjectsOfType(Type type) =>
 			Engine.Scene().Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
 
-		public static void DontDestroyOnLoad(Object target)
-		{
-			Transform t = (target as GameObject ?? (target as Component).gameObject).transform;
-			while (t.parent != null)
-				t = t.parent;
-			t.gameObject.keep = true;
-		}
+		public static void DontDestroyOnLoad(Object target) => (target as GameObject ?? (target as Component).gameObject).root.keep = true;
 	}
 
 	public sealed class GameObject : Object
@@ -56,17 +50,11 @@ namespace UnityEngine
 		public bool activeSelf { get; internal set; } = true;
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
+		// The top of this object's hierarchy.
+		internal GameObject root => transform.parent == null ? this : transform.parent.gameObject.root;
+
 		// Not destroyed and not part of a prefab.
-		internal bool inScene
-		{
-			get
-			{
-				Transform t = transform;
-				while (t.parent != null)
-					t = t.parent;
-				return !destroyed && !t.gameObject.prefab;
-			}
-		}
+		internal bool inScene => !destroyed && !root.prefab;
 
 		public void SetActive(bool value)
 		{
