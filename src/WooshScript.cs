@@ -33,9 +33,8 @@ public class WooshScript : MonoBehaviour
         {
             this.NinjaScript.Woosh();
             Instantiate(this.StarPrefab, pos, rot);
-            // The two-argument Vector3 sets z to zero, so the contact's z stays in the push.
-            // Contact (1,2,5) and blade (1,0,9) give (0,2,5) normalized.
-            Vector3 dir = (collision.contacts[0].point - new Vector3(this.transform.position.x, this.transform.position.y)).normalized;
+            // Away from the blade: contact (1,2,5) and blade (1,0,9) give (0,2,-4) normalized.
+            Vector3 dir = (collision.contacts[0].point - this.transform.position).normalized;
             // Needs a Rigidbody on the weapon; force 300 uses the default ForceMode.
             collision.collider.GetComponent<Rigidbody>().AddForce(dir * this.force);
         }
@@ -44,21 +43,21 @@ public class WooshScript : MonoBehaviour
         {
             this.NinjaScript.Woosh();
             Instantiate(this.StarPrefab, pos, rot);
-            Vector3 dir = (collision.contacts[0].point - new Vector3(this.transform.position.x, this.transform.position.y)).normalized;
+            Vector3 dir = (collision.contacts[0].point - this.transform.position).normalized;
             collision.collider.GetComponent<Rigidbody>().AddForce(dir * this.force);
         }
         if (collision.collider.tag == "GreenTeamWeapon")
         {
             this.NinjaScript.Woosh();
             Instantiate(this.StarPrefab, pos, rot);
-            Vector3 dir = (collision.contacts[0].point - new Vector3(this.transform.position.x, this.transform.position.y)).normalized;
+            Vector3 dir = (collision.contacts[0].point - this.transform.position).normalized;
             collision.collider.GetComponent<Rigidbody>().AddForce(dir * this.force);
         }
         if (collision.collider.tag == "YellowTeamWeapon")
         {
             this.NinjaScript.Woosh();
             Instantiate(this.StarPrefab, pos, rot);
-            Vector3 dir = (collision.contacts[0].point - new Vector3(this.transform.position.x, this.transform.position.y)).normalized;
+            Vector3 dir = (collision.contacts[0].point - this.transform.position).normalized;
             collision.collider.GetComponent<Rigidbody>().AddForce(dir * this.force);
         }
     }

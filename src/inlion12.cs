@@ -65,9 +65,9 @@ public class inlion12 : MonoBehaviour {
 		if (tim > 1) {
 			txt.text = tim + "";
 		}
-		// Until scuccess runs and sets once, this schedules another call every frame for a whole
-		// second.
+		// Set before invoking so scuccess is queued only once.
 		if (!once && tim < 1) {
+			once = true;
 			Invoke ("scuccess", 1f);
 		}
 	}

@@ -82,9 +82,9 @@ public class inslion10 : MonoBehaviour {
 		if (tim > 1) {
 			txt.text =tim+"";
 		}
-		// once is set only inside success, so this can queue several calls during the one second
-		// delay.
+		// Set before invoking so success is queued only once.
 		if (!once && tim < 1) {
+			once = true;
 			Invoke ("success", 1f);
 		}
 	}

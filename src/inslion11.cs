@@ -65,6 +65,7 @@ public class inslion11 : MonoBehaviour {
 			txt.text = tim+"";
 		}
 		if (!once && tim < 1) {
+			once = true;
 			Invoke ("scuccess", 1f);
 		}
 	}

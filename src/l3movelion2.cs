@@ -27,7 +27,7 @@ public class l3movelion2 : MonoBehaviour {
 	void Update () 
 	{  
 		// Walks at 2 units per second until first hit, then run switches to 4.
-		if (!isrun &&!isdead) 
+		if (!isrun &&!isdead && !attack) 
 		{
 			transform.LookAt (target1.transform.position);
 			transform.position = Vector3.MoveTowards (transform.position, target1.transform.position, 2 * Time.deltaTime);
@@ -76,7 +76,10 @@ public class l3movelion2 : MonoBehaviour {
 	}
 
 	public void gethit1()
-	{count++;
+	{
+		if (isdead)
+			return;
+		count++;
 		l3.SetBool ("walk", false);
 		l3.SetBool ("hit", true);
 		l3.SetBool ("run", false);

@@ -47,7 +47,10 @@ public class l3movelion3 : MonoBehaviour {
 		failpanel.SetActive (true);
 	}
 	public void gethit1()
-	{count++;
+	{
+		if (isdead)
+			return;
+		count++;
 		l3.SetBool ("walk", false);
 		l3.SetBool ("hit", true);
 		l3.SetBool ("run", false);

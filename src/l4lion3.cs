@@ -184,10 +184,12 @@ public class l4lion3 : MonoBehaviour {
 
 
 	/// <summary>
-	/// Counts immediately with no guard, so a second call on the same lion counts twice.
+	/// Counts immediately, once per lion: a second call on the same lion counts nothing.
 	/// </summary>
 	public void dead()
 	{
+		if (isdead)
+			return;
 		deadcount++;
 		isdead = true;
 		l.SetBool ("walk", false);

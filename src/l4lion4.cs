@@ -45,7 +45,7 @@ public class l4lion4 : MonoBehaviour {
 			transform.position = Vector3.MoveTowards (transform.position, t3.transform.position, 1 * Time.deltaTime);
 
 			// Scheduled every frame on the final leg, so failure follows 1.5 seconds after that
-			// leg begins unless time stops first.
+			// leg begins unless time stops first or gethit cancels it.
 			Invoke ("failp", 1.5f);
 		}
 		if (transform.position == t1.transform.position) {
@@ -59,9 +59,13 @@ public class l4lion4 : MonoBehaviour {
 
 	public void gethit()
 	{
+		// A lion already hit is dead: later hits count nothing.
+		if (hit)
+			return;
 		// count is incremented but nothing reads it.
 		count++;
 		hit = true;
+		CancelInvoke ("failp");
 		l.SetBool ("walk", false);
 		l.SetBool ("hit", true);
 		l.SetBool ("run", false);

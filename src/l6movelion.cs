@@ -30,6 +30,8 @@ public class l6movelion : MonoBehaviour {
 	
 	public void gethit1()
 	{
+		if (isdead)
+			return;
 		coun++;
 		l3.SetBool ("walk", false);
 		l3.SetBool ("hit", true);

@@ -54,7 +54,7 @@ public class humancontroller : MonoBehaviour {
 			dead.SetActive (true);
 		}
 
-		transform.LookAt (ltarget.transform.position);
+		Lion.transform.LookAt (ltarget.transform.position);
 		// The lion is moved by this script, not by its own component, at 2 units per second.
 		Lion.transform.position = Vector3.MoveTowards (Lion.transform.position, ltarget.transform.position, 2 * Time.deltaTime);
 		}

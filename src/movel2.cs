@@ -36,14 +36,15 @@ transform.position = Vector3.MoveTowards(transform.position,target.transform.pos
 	}
 	public void gethit1()
 	{
+	if (isdead)
+		return;
 	count++;
 	l3.SetBool("walk",false);
 		l3.SetBool("hit", true);
 		l3.SetBool("run", false);
 		l3.SetBool("death", false);
 		Invoke("run", 0.5f);
-		// A single hit kills; later hits still replay the hit animation but cannot add a second
-		// death.
+		// A single hit kills; later hits are ignored, so the dead animal stays dead.
 		if (count == 1)
 		{
 		isdead = true;

@@ -120,6 +120,8 @@ transform.position = Vector3.MoveTowards(transform.position,target.transform.pos
 	
 	public void gethit1()
 	{
+	if (isdead)
+		return;
 	count++;
 	l3.SetBool("walk",false);
 		l3.SetBool("hit", true);

@@ -12,6 +12,12 @@ public GameObject target;
 		Invoke("move",0);
 	}
 
+	// Ends the move loop while disabled, so OnEnable starts only one.
+	private void OnDisable()
+	{
+		CancelInvoke("move");
+	}
+
 	public void move()
 	{
 	transform.LookAt(target.transform.position);

@@ -49,14 +49,14 @@ public class movezebra : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Whole seconds since the scene loaded. At 12.7 s it is 30 - 12 = 18. Between 30 s and 31
-        // s it is 0, so movement stops but fail has not fired yet.
+        // Whole seconds since the scene loaded. At 12.7 s it is 30 - 12 = 18. From 30 s it is 0
+        // or less, so movement stops and fail fires.
         timez = 30 -(int)Time.timeSinceLevelLoad;
 		// This check runs even when isdead is true.
-		if (timez < 0)
+		if (timez < 1)
 		{
 			stop = true;
-			// This is scheduled again on every frame while timez stays below zero.
+			// This is scheduled again on every frame while timez stays below one.
 			Invoke("fail", 0);
 
 		}

@@ -61,9 +61,9 @@ public class z8move : MonoBehaviour
         // timeSinceLevelLoad is scaled time, so pausing freezes the countdown. The cast truncates:
         // at 12.7 s timez is 17, and from 30 s to just under 31 s it is 0.
         timez = 30 - (int)Time.timeSinceLevelLoad;
-        // timez only goes negative from 31 s onward. While it is 0, the block below already stops
-        // movement and text updates, so the label stays at 1 for that second.
-        if (timez < 0)
+        // From 30 s timez is 0 or less: time is up, and the block below stops movement and text
+        // updates.
+        if (timez < 1)
         {
             stop = true;
             Invoke("fail", 0);

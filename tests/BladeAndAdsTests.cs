@@ -43,7 +43,7 @@ public class BladeAndAdsTests : Play
 		var spark = ((Light)sparks[0]).transform;
 		Assert.True(spark.position == new Vector3(1, 2, 5));
 		Assert.True(spark.rotation * Vector3.up == new Vector3(0, -4, 8).normalized);
-		Assert.True(body.velocity == new Vector3(0, 2, 5).normalized * 6);
+		Assert.True(body.velocity == new Vector3(0, 2, -4).normalized * 6);
 	}
 
 	[Fact]

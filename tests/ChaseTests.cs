@@ -70,7 +70,7 @@ public class ChaseTests : Play
 		var zebra = Runner(type);
 		Field<GameObject[]>(zebra, "target")[17].transform.position = new Vector3(0, 0, 1000);
 		afterzebra.s = liontowardzebra.s = chase;
-		Run(30.9f);
+		Run(29.9f);
 		Assert.False(Failed(type));
 		Assert.Equal("1", Field<Text>(zebra, "time").text);
 		Run(0.2f);

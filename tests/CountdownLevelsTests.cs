@@ -82,6 +82,11 @@ public class CountdownLevelsTests : Play
 			Assert.Equal(0, ads.interstitials);
 			Assert.True(gun.zoom);
 		}
+		// Pausing and resuming on the success panel runs success no more.
+		type.GetMethod("resume").Invoke(level, null);
+		Run(2);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(selection == 1 ? 1 : 0, ads.interstitials);
 	}
 
 	[Theory]

@@ -80,7 +80,9 @@ public class KillCountLevelsTests : Play
 		Assert.True(lion.attack);
 		Assert.True(lion.l3.GetBool("attack"));
 		Assert.True(lion.player.activeSelf);
-		Run(6);
+		Run(1);
+		Assert.InRange(lion.transform.position.z, 7.2f, 7.4f);
+		Run(1.1f);
 		Assert.False(lion.player.activeSelf);
 		Assert.True(lion.failpanel.activeSelf);
 	}
@@ -152,8 +154,10 @@ public class KillCountLevelsTests : Play
 		lion4.t1.transform.position = lion4.t2.transform.position = lion4.t3.transform.position = new Vector3(0, 0, 50);
 		Run(1);
 		lion3.dead();
+		lion3.dead();
 		Run(1);
 		Assert.False(lion3.success.activeSelf);
+		lion4.gethit();
 		lion4.gethit();
 		Run(1);
 		Assert.True(lion4.l.GetBool("death"));
@@ -178,6 +182,19 @@ public class KillCountLevelsTests : Play
 		Run(0.2f);
 		Assert.True(lion.fail.activeSelf);
 		Assert.Equal(0, Time.timeScale);
+	}
+
+	[Fact]
+	public void L4lion4KilledOnTheLastLegDoesNotFail()
+	{
+		var lion = Make<l4lion4>();
+		lion.t1.transform.position = lion.t2.transform.position = new Vector3(0, 0, 0.1f);
+		lion.t3.transform.position = new Vector3(0, 0, 10);
+		Run(0.5f);
+		lion.gethit();
+		Run(2);
+		Assert.False(lion.fail.activeSelf);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

@@ -164,6 +164,17 @@ namespace UnityEngine
 				Wake(child.gameObject);
 		}
 
+		// OnDisable for the awake, enabled behaviours of an active object and its active children.
+		internal static void Sleep(GameObject g)
+		{
+			if (!g.inScene || !g.activeInHierarchy)
+				return;
+			foreach (var b in g.components.OfType<Behaviour>().Where(b => b.awake && b.enabled).ToList())
+				Send(b, "OnDisable");
+			foreach (Transform child in g.transform.children.ToList())
+				Sleep(child.gameObject);
+		}
+
 		internal static void Wake(Behaviour b)
 		{
 			if (!b.awake)

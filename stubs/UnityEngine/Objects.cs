@@ -59,6 +59,8 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			bool was = activeInHierarchy;
+			if (was && !value)
+				Engine.Sleep(this);
 			activeSelf = value;
 			if (!was && activeInHierarchy)
 				Engine.Wake(this);
@@ -129,8 +131,8 @@ namespace UnityEngine
 			{
 				bool was = on;
 				on = value;
-				if (!was && value && awake && gameObject.activeInHierarchy)
-					Engine.Send(this, "OnEnable");
+				if (was != value && awake && gameObject.activeInHierarchy)
+					Engine.Send(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
 	}
@@ -139,6 +141,9 @@ namespace UnityEngine
 	{
 		// Runs methodName after time seconds of scaled time.
 		public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Engine.now + time));
+
+		// Drops this behaviour's pending Invokes of methodName.
+		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.who == this && i.method == methodName);
 
 		// Runs to the first yield now; each `yield return null` resumes it next frame.
 		public void StartCoroutine(string methodName)
