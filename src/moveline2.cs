@@ -12,7 +12,7 @@ public bool stop;
 public bool kill;
 public bool deadboth;
 private int count;
-private int dead;
+private int attackSteps;
 private bool isdead;
 public GameObject failp;
 public static int deadcount;
@@ -27,7 +27,7 @@ public static int deadcount;
 	is_suc = false;//一个成功的开始标识
 	player.SetActive(true);
 	isdead=false;
-	dead = 0;
+	attackSteps = 0;
 	kill=false;
 	// Disables iTween just after start so the lion holds still for about 5 seconds before moving.
 	Invoke("lion2itween",0.1f);
@@ -120,9 +120,8 @@ public static int deadcount;
 	/// </summary>
 	public void attackplayer()
 	{
-		// dead reaches 2 after two attack steps, raising the fail panel unless the lion died or
-		// the level was won.
-		if(dead == 2&&isdead == false&&is_suc == false)
+		// Two attack steps raise the fail panel, unless the lion died or the level was won.
+		if(attackSteps == 2&&isdead == false&&is_suc == false)
 		{
 		
 		Invoke("fail",0);
@@ -133,7 +132,7 @@ public static int deadcount;
 		count++;
 		transform.LookAt(finaltarget.transform.position);
 		transform.position=Vector3.MoveTowards(transform.position,finaltarget.transform.position,25*Time.deltaTime);
-		dead++;
+		attackSteps++;
 		Invoke("attackplayer",0.5f);
 		if(count>4)
 		{
