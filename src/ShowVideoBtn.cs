@@ -3,17 +3,17 @@ using UnityEngine;
 public class ShowVideoBtn : MonoBehaviour
 {
     private GameObject Btn;
-    private GameObject win1;
-    private GameObject win2;
-    private GameObject win3;
-    private GameObject win4;
+    private GameObject blueWin;
+    private GameObject redWin;
+    private GameObject greenWin;
+    private GameObject yellowWin;
     // Use this for initialization
     void Start()
     {
         this.Btn = this.gameObject.transform.Find("Button").gameObject;
-        this.win1 = this.gameObject.transform.Find("BlueWin").gameObject;
-        this.win2 = this.gameObject.transform.Find("RedWin").gameObject;
-        this.win3 = this.gameObject.transform.Find("GreenWin").gameObject;
-        this.win4 = this.gameObject.transform.Find("YellowWin").gameObject;
+        this.blueWin = this.gameObject.transform.Find("BlueWin").gameObject;
+        this.redWin = this.gameObject.transform.Find("RedWin").gameObject;
+        this.greenWin = this.gameObject.transform.Find("GreenWin").gameObject;
+        this.yellowWin = this.gameObject.transform.Find("YellowWin").gameObject;
     }
 }
